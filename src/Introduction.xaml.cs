@@ -27,7 +27,7 @@ namespace BouncingPlane {
                 this.name = value;
             }
         }
-		private List<Interet> InteretsTab = new List<Interet>();
+		internal List<Interet> InteretsTab = new List<Interet>();
 		
 		public Introduction() {
 			this.InitializeComponent();

@@ -227,9 +227,15 @@ namespace BouncingPlane {
 					break;
 
 				case "HD Video":
+					MediaElement video = new MediaElement();
+					video.MediaEnded += me_MediaEnded;
+					video.Source = new Uri("media/video.wmv", UriKind.Relative);
+					ChildHolder.Child = video;
 					break;
 
 				case "DataGrid":
+					if (dataGrid == null) dataGrid = new DataGrid { ItemsSource = ((MainPage)App.Current.RootVisual).intro.InteretsTab };
+					ChildHolder.Child = dataGrid;
 					break;
 			}
 
