@@ -51,6 +51,7 @@ namespace System.Windows {
 					if (obj is FrameworkElement element) element.Name = attribute.Value;
 					if (obj is VisualState state) state.Name = attribute.Value;
 				} else if (attribute.Name.Namespace == X) {
+					// x:Class names the component itself.
 				} else if (parts.Length == 2) {
 					MethodInfo set = TypeOf(XNamespace.None, parts[0]).GetMethod("Set" + parts[1]);
 					set.Invoke(null, new[] { obj, Convert(attribute.Value, set.GetParameters()[1].ParameterType) });
