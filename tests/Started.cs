@@ -18,8 +18,8 @@ namespace BouncingPlane.Tests {
 		public Started() {
 			Plugin.Start(App);
 			Main = (MainPage)App.RootVisual;
-			Page = Plugin.Tree(Main).OfType<Page>().Single();
-			Intro = Plugin.Tree(Main).OfType<Introduction>().Single();
+			Page = Find<Page>(page => true);
+			Intro = Find<Introduction>(intro => true);
 		}
 
 		public T In<T>(string name) {
