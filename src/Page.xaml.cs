@@ -21,9 +21,9 @@ namespace BouncingPlane {
 		private void Button_MouseLeftButtonDown(object sender, MouseButtonEventArgs args) {
 			if (args.OriginalSource == null) return;
 			
-			Point aPoint = args.GetPosition((UIElement) args.OriginalSource);
+			Point aPoint = args.GetPosition(button1);
 			// Maps the click height to -1 at the top edge, 0 at the middle and +1 at the bottom,
-			// measured on the element that was clicked. For a height of 200, a click at y=10 gives
+			// measured on button1 whatever child was clicked. For a height of 200, a click at y=10 gives
 			// (10-100)/100 = -0.9.
 			double DirectionalScalarY = ((aPoint.Y - button1.RenderSize.Height/2)/(button1.RenderSize.Height/2));
 			// The sign is reversed against Y, so the left edge gives +1 and the right edge gives
