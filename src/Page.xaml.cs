@@ -263,7 +263,7 @@ namespace BouncingPlane {
 			ImageBrush myImageBrush;
 
 			// switch function to check incoming radio button content.
-			switch (((RadioButton)sender).Content.ToString().ToLower()) {
+			switch (aRadio.Content.ToString().ToLower()) {
 
 				//case "none": separating out the none content for room to implement special cases in the future.
 				case "none":
@@ -274,10 +274,9 @@ namespace BouncingPlane {
 				//all other flips, just throw in the name.
 				default:
 					myImageBrush = new ImageBrush();
-					myImageBrush = new ImageBrush();
 					// The file name uses the Content in its original case, so images/<Content>.jpg
 					// must exist with that exact spelling.
-					BitmapImage img = new BitmapImage(new Uri("images/" + ((RadioButton)sender).Content.ToString() + ".jpg", UriKind.RelativeOrAbsolute));
+					BitmapImage img = new BitmapImage(new Uri("images/" + aRadio.Content.ToString() + ".jpg", UriKind.RelativeOrAbsolute));
 					myImageBrush.ImageSource = img;
 					myImageBrush.Stretch = Stretch.UniformToFill;
 					PlaceHolder.Background = myImageBrush;
