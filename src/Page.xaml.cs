@@ -118,12 +118,8 @@ namespace BouncingPlane {
 					
 				case "ColorKeyAlpha":
 					PlaceHolder.Effect = new EffectLibrary.ColorKeyAlphaEffect();
-					var red = "0";
-					var green = 208.ToString();
-					var blue = 234.ToString();
 					// Alpha 0, red 0, green 208, blue 234.
-					var keyColor = Color.FromArgb(byte.Parse("0"), byte.Parse(red), byte.Parse(green), byte.Parse(blue));
-					((EffectLibrary.ColorKeyAlphaEffect)PlaceHolder.Effect).ColorKey = keyColor;
+					((EffectLibrary.ColorKeyAlphaEffect)PlaceHolder.Effect).ColorKey = Color.FromArgb(0, 0, 208, 234);
 					break;
 			}
 		}
