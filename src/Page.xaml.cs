@@ -207,14 +207,14 @@ namespace BouncingPlane {
 
 		private void RadioButton_Control(object sender, RoutedEventArgs e) {
 
-			// set overall type
-			RadioButton type = sender as RadioButton;
+			// the radio that raised the event
+			RadioButton aRadio = sender as RadioButton;
 
 			// stop this function if there's nothing to work with.
-			if (type == null || button1 == null) return;
+			if (aRadio == null || button1 == null) return;
 
 			// what's the content in the radio
-			var content = type.Content.ToString();
+			var content = aRadio.Content.ToString();
 
 			switch (content) {
 				case "None":
@@ -286,18 +286,18 @@ namespace BouncingPlane {
 			// Storyboard to throw plane about
 			Storyboard flick1 = new Storyboard();
 
-			DoubleAnimation Yintro = new DoubleAnimation();
-			Yintro.From = -5;
+			DoubleAnimation Yflip = new DoubleAnimation();
+			Yflip.From = -5;
 			// A 350 degree turn that ends at -355, which equals 5 mod 360. That is the spring's
 			// rest angle, so the flip lands where the wobble settles.
-			Yintro.To = -355;
+			Yflip.To = -355;
 
-			Yintro.Duration = new Duration(TimeSpan.FromMilliseconds(550));
-			Yintro.EasingFunction = new SineEase { EasingMode = EasingMode.EaseInOut };
+			Yflip.Duration = new Duration(TimeSpan.FromMilliseconds(550));
+			Yflip.EasingFunction = new SineEase { EasingMode = EasingMode.EaseInOut };
 
 
-			Storyboard.SetTarget(Yintro, button1.Projection);
-			Storyboard.SetTargetProperty(Yintro, new PropertyPath("RotationX"));
+			Storyboard.SetTarget(Yflip, button1.Projection);
+			Storyboard.SetTargetProperty(Yflip, new PropertyPath("RotationX"));
 
 			// Runs a sideways wobble on RotationY alongside the RotationX flip.
 			DoubleAnimationUsingKeyFrames Xflip = BuildKeyFrames(1, 80, 1, 35, DirectionalScalarX, 5);
@@ -305,7 +305,7 @@ namespace BouncingPlane {
 			Storyboard.SetTarget(Xflip, button1.Projection);
 			Storyboard.SetTargetProperty(Xflip, new PropertyPath("RotationY"));
 
-			flick1.Children.Add(Yintro);
+			flick1.Children.Add(Yflip);
 			flick1.Children.Add(Xflip);
 
 			flick1.Begin();
